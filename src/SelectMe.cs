@@ -1,0 +1,332 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+/// <summary>
+/// Character carousel. Slots 1 to 5 sit at Pos1 to Pos5, and a slot is unlocked when PlayerPrefs
+/// "CrocUStatus&lt;n&gt;" is non-zero.
+/// </summary>
+public class SelectMe : MonoBehaviour {
+	public GUITexture NextButton;
+	public GUITexture PrevButton;
+	public GUITexture BuyButn;
+	public GUITexture Back;
+    public GUITexture Store;
+	public GUITexture Lock;
+	public GUITexture MoneyPatch;
+	public GUITexture Title;
+	public GUITexture HiddenSelector;
+    public GUITexture WatchVideo;
+    public GUITexture BuyCocs;
+	public Transform Pos1;
+	public Transform Pos2;
+	public Transform Pos3;
+	public Transform Pos4;
+	public Transform Pos5;
+	public  Transform Target;
+	public Camera MyCamera;
+	public static string SelectedCroc;
+	
+	int CurrentnIndex;
+	public Texture2D Select;
+	public Texture2D Buy;
+	public GUIText MoneyAvail;
+	public GUIText PriceLable;
+    public GUIText WatchText;
+	public GameObject StoreObj;
+	public GUITexture Plus;
+    /// <summary>
+    /// Indexed by slot minus 2: slot 2 costs 10000, 3 costs 25000, 4 costs 40000 and 5 costs 50000.
+    /// Slot 1 has no price.
+    /// </summary>
+    private int[] CrocCost = new int[4] {10000,25000,40000,50000};
+	float buildTexPageWidth=1280;
+	float buildTexPageHeight=800;
+
+
+	// Use this for initialization
+	void Start () {
+
+		AudioSource.PlayClipAtPoint(Resources.Load("INSTRUCTION PAGE_B4PLAY AREA") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);		
+		// Slot 1 is forced unlocked on every visit to this screen.
+		PlayerPrefs.SetInt("CrocUStatus1",1);
+		GuiTextureSizer(NextButton,57,50);
+		GuiTextureSizer(PrevButton,57,50);
+		GuiTextureSizer(BuyButn,158,54);
+		GuiTextureSizer(Back,84,83);
+        GuiTextureSizer(Store,84,83);
+		GuiTextureSizer(Lock,113.4f,135.8f);
+		GuiTextureSizer(MoneyPatch,194,60);
+		GuiTextureSizer(Title,617,109);
+		GuiTextureSizer(HiddenSelector,800,512);
+        GuiTextureSizer(WatchVideo,100,100);
+        GuiTextureSizer(BuyCocs,100,100);
+		GuiTextureSizer(Plus,64,64);
+		GameObject.Find("TitleText").GetComponent<GUIText>().fontSize=Mathf.RoundToInt(Screen.width*0.042f);
+
+		// Cash is the "TotalScore" pref, which is also spent on purchases and credited by rewarded
+		// videos.
+		MoneyAvail.text="$"+PlayerPrefs.GetInt("TotalScore").ToString();
+		CurrentnIndex=1;
+		CheckCrocStatus (CurrentnIndex);
+
+		MoneyAvail.fontSize=Mathf.RoundToInt(Screen.width*0.025f);
+		PriceLable.fontSize=Mathf.RoundToInt(Screen.width*0.03f);
+        WatchText.fontSize = Mathf.RoundToInt(Screen.width * 0.021f);
+	}
+
+
+
+	// Update is called once per frame
+	void Update () {
+        if(Input.GetKeyDown(KeyCode.Escape))
+            {
+                Application.LoadLevel("Menu");
+            }
+		if(Input.GetMouseButtonDown(0)){
+			Rect InputArea = Plus.GetScreenRect();
+			if(InputArea.Contains(Input.mousePosition))
+			{
+				// The store opens before the check below, so the same tap cannot also act on the
+				// carousel.
+				StoreObj.SetActive(true);
+			}
+		}
+		// Re-read every frame so cash changed outside this script still shows up.
+		MoneyAvail.text="$"+PlayerPrefs.GetInt("TotalScore").ToString();
+		if(StoreObj.activeInHierarchy==false)
+			InputActions();
+		
+		// Keeps CurrentnIndex within 1..5, matching Pos1 to Pos5 and the CrocUStatus keys.
+		if(CurrentnIndex<=0)
+		{
+			CurrentnIndex=1;
+		}
+		if(CurrentnIndex>5)
+		{
+			CurrentnIndex=5;
+		}
+		if(CurrentnIndex==5)
+		{
+			NextButton.enabled=false;
+		}
+		else
+		{
+			NextButton.enabled=true;
+		}
+		if(CurrentnIndex==1)
+		{
+			PrevButton.enabled=false;
+		}
+		else
+		{
+			PrevButton.enabled=true;
+		}
+
+		if(CurrentnIndex==1)
+		{
+			Target=Pos1;
+		}
+		if(CurrentnIndex==2)
+		{
+			Target=Pos2;
+		}
+		if(CurrentnIndex==3)
+		{
+			Target=Pos3;
+		}
+		if(CurrentnIndex==4)
+		{
+			Target=Pos4;
+		}
+		if(CurrentnIndex==5)
+		{
+            Target=Pos5;
+		}
+
+		// Eases toward the selected slot, covering 2*deltaTime of the remaining gap each frame,
+		// about 3.3% at 60 fps.
+		transform.position = Vector3.Lerp (transform.position, Target.position, 2.0f * Time.deltaTime);
+		
+	}
+
+
+
+
+	
+
+	void InputActions(){
+		
+		if(Input.GetMouseButtonDown(0)) {
+			Rect InputArea1 = NextButton.GetScreenRect ();
+			
+			if (InputArea1.Contains (Input.mousePosition)) {
+				CurrentnIndex++;
+				if(CurrentnIndex>5)
+				{
+					CurrentnIndex=5;
+				}
+				CheckCrocStatus (CurrentnIndex);
+				
+				
+			}
+			
+			Rect InputArea2 = PrevButton.GetScreenRect ();
+			if (InputArea2.Contains (Input.mousePosition)) {
+				CurrentnIndex=CurrentnIndex-1;
+				if(CurrentnIndex<=0)
+				{
+					CurrentnIndex=1;
+					PriceLable.text=string.Empty;
+				}
+				
+				PriceLable.text=string.Empty;
+				CheckCrocStatus(CurrentnIndex);
+			}
+
+
+            Rect InputArea5 = BuyCocs.GetScreenRect();
+            if (InputArea5.Contains(Input.mousePosition))
+            {
+                // Always buys the second SKU from InAppPurchaseManager.allSkus.
+                GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[1]);
+            }
+
+
+            Rect InputArea6 = WatchVideo.GetScreenRect();
+            if (InputArea6.Contains(Input.mousePosition))
+            {
+                Debug.Log("WatchVideo");
+                if (Advertisement.IsReady("rewardedVideo"))
+                {
+                    ShowOptions options = new ShowOptions();
+                    options.resultCallback = result =>
+                    {
+                        Debug.Log("UnityAdsss=" + result.ToString());
+                        // Only a fully watched video grants the 500 cash. Skipped or failed views
+                        // give nothing.
+                        if (result.ToString() == ShowResult.Finished.ToString())
+                        {
+                            
+                            PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 500);
+                            gameConfigs.mee.jarToast("Congratulations! 500 Cash added succesfully.");
+
+                            MoneyAvail.text = "$" + PlayerPrefs.GetInt("TotalScore").ToString();
+                        }
+                    };
+
+                    Advertisement.Show("rewardedVideo", options);
+                }
+                else
+                {
+                    gameConfigs.mee.jarToast("Video is getting ready, please wait");
+                }
+
+            }
+
+			
+			// The buy button is active only for a locked slot other than 1, so CurrentnIndex-2
+			// stays between 0 and 3.
+			Rect InputArea3 = BuyButn.GetScreenRect ();
+			if (InputArea3.Contains (Input.mousePosition) && BuyButn.gameObject.activeInHierarchy==true) {
+				if(PlayerPrefs.GetInt ("TotalScore")>=CrocCost[CurrentnIndex-2]) {
+					PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt ("TotalScore")-CrocCost[CurrentnIndex-2]);
+					PlayerPrefs.SetInt ("CrocUStatus"+CurrentnIndex,1);
+					CheckCrocStatus (CurrentnIndex);
+				}
+				else
+                    {
+					// Too little cash sends the player to the menu with the store panel opened.
+					MenuHandler.InitTween="Store";
+					Application.LoadLevel("Menu");
+				}
+				
+			}
+			Rect InputArea4 = Back.GetScreenRect ();
+			
+			if (InputArea4.Contains (Input.mousePosition)) {
+				Application.LoadLevel ("Menu");
+				
+			}
+			Rect InputArea7 = HiddenSelector.GetScreenRect ();
+			
+			if (InputArea7.Contains (Input.mousePosition)) {
+				// Choosing a locked character also sends the player to the store instead of
+				// loading it.
+				if(PlayerPrefs.GetInt ("CrocUStatus"+CurrentnIndex)!=0) {
+					SelectedCroc="Croc"+CurrentnIndex;
+					Loading.LevelToGo="LevelSelection";
+					Application.LoadLevel ("Loading");
+				}
+				else
+				{
+					MenuHandler.InitTween="Store";
+					Application.LoadLevel("Menu");
+				}
+				
+			}
+
+
+
+
+
+			
+		}
+	}
+	
+	
+	
+	/// <summary>
+	/// Updates the lock icon, price label and buy button for the given slot. Callers pass
+	/// CurrentnIndex.
+	/// </summary>
+	void CheckCrocStatus(int CurIndex){
+		if (PlayerPrefs.GetInt ("CrocUStatus"+CurIndex)!=0) {
+			Lock.enabled=false;
+			PriceLable.text=string.Empty;
+			BuyButn.gameObject.SetActive(false);
+		} else {
+			Lock.enabled=true;
+            // Slot 1 is shown unlocked with no price, which also keeps CrocCost from being read at
+            // index -1.
+            if (CurrentnIndex != 1)
+            {
+            PriceLable.text = "Cost :$"+CrocCost[CurIndex-2].ToString();
+            BuyButn.gameObject.SetActive(true);
+            }
+            else
+            {
+                PriceLable.text = string.Empty;
+                BuyButn.gameObject.SetActive(false);
+                Lock.enabled = false;
+            }
+        }
+		
+	}
+	
+	
+	
+	
+	void LockAllCrocs(){
+		for (int i=1; i<=5; i++) {
+			PlayerPrefs.SetInt("CrocUStatus"+i,0);
+		}
+	}
+	
+	
+	
+	
+	void UnlockLockAllCrocs(){
+		for (int i=1; i<=5; i++) {
+			PlayerPrefs.SetInt("CrocUStatus"+i,1);
+		}
+	}
+	
+	void GuiTextureSizer(GUITexture guitextureName, float textureWidth,float textureHeight)
+	{
+		guitextureName.pixelInset=new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
+	}
+
+
+
+
+}
