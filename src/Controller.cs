@@ -569,7 +569,7 @@ public class Controller : MonoBehaviour
         
         TaskPatch.enabled = true;
         TaskClose.enabled = true;
-        if(GameManager.instance.enemytype==GameManager.Enemytype.People)
+        if(GameManager.instance.enemytype!=GameManager.EnemyType.Robocroc)
         {
             TaskText.text = "TASK : Kill " + GameManager.TargetRef + " people";
         }

@@ -52,6 +52,8 @@ public class GSConfig : MonoBehaviour {
 		}
 
 		print ("------- GSCOnfig start 22::" + objCollectList.Length);
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
 	}
 	
 	// Update is called once per frame
@@ -64,12 +66,21 @@ public class GSConfig : MonoBehaviour {
 
 	void OnDisable()
 	{
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 	
 	private void authenticationSucceededEvent(string param)
 	{
 		// isSignG changes only in these two authentication handlers.
 		isSignG = true;
+		// Opens the screen that was asked for before sign-in.
+		if(GameConfigs2015.ShowLeaderBoardsOnSignIn)
+			ShowLeaderBoard();
+		if(GameConfigs2015.ShowAchievementsOnSignIn)
+			ShowAchievements();
+		if(GameConfigs2015.ShowSavedGamessOnSignIn)
+			ShowSavedGames();
 	}
 	
 	//Sign Failed//

@@ -141,8 +141,7 @@ public class LevelComplete : MonoBehaviour
 			if(Replay.GetScreenRect().Contains(Input.mousePosition))
 			{
 				// Replay reloads the current level: NextLevel is one above it, so subtracting one
-				// gives it back. Note that scene names here start with "Level", while
-				// LevelSelection uses "level".
+				// gives it back.
 				NextLevel-=1;
 				Application.LoadLevel("Level"+NextLevel.ToString());
 			}

@@ -166,8 +166,8 @@ public class LevelSelection : MonoBehaviour
 				if(CurrentIndex <= PlayerPrefs.GetInt("LevelsUnlocked"))
 				{
 					PlayerPrefs.SetInt("Level",CurrentIndex);
-					// The name built here is "level"+N, lower-case, and Loading loads this name.
-					Loading.LevelToGo = "level" + CurrentIndex.ToString();
+					// The name built here is "Level"+N, the level's scene, and Loading loads this name.
+					Loading.LevelToGo = "Level" + CurrentIndex.ToString();
 					Loading.intoGame  = true;
 					Application.LoadLevel("Loading");
 				}else {
