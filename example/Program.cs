@@ -22,7 +22,7 @@ public static class Program {
 		case "tap":
 			GameObject Target = GameObject.Find(Rest);
 			GUITexture Texture = Target ? Target.GetComponent<GUITexture>() : null;
-			if (!Texture || !Texture.enabled) {
+			if (!Texture) {
 				Console.WriteLine(Rest + " is not on screen");
 				return;
 			}

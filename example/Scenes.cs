@@ -86,7 +86,7 @@ public static class Scenes {
 		Croc.AddComponent<AudioSource>();
 		Croc.AddComponent<CharacterController>();
 		Croc.AddComponent<Rigidbody>();
-		Box(Croc, 2, 1, 4, false);
+		Box(Croc, 2, 2, 4, false);
 		return Croc;
 	}
 
