@@ -29,7 +29,7 @@ public class LevelTests : GameTest {
 		Run("key RightArrow 0.5");
 		Assert.InRange(Croc.transform.eulerAngles.y, 19f, 21f);
 		Run("key LeftArrow 0.5", "key UpArrow 0.5", "wait 0.5");
-		Assert.True(Find<NavMeshAgent>("EnemyFeMale").enabled);
+		Assert.True(Find<NavMeshAgent>("EnemyFeMale").enabled && Find<Animator>("EnemyFeMale").GetBool("CanRun"));
 		Assert.NotEqual(24f, GameObject.Find("EnemyFeMale").transform.position.z);
 		Assert.True(Find<Renderer>("Water").materials[0].GetTextureOffset("_MainTex").x > 0);
 	}
