@@ -272,8 +272,7 @@ public static class Scenes {
 		Man.tag = Tag;
 		Man.AddComponent<Enemy>();
 		Man.AddComponent<Animator>();
-		// Tall, so that a crocodile lifted by its bites still reaches it.
-		Box(Man, 1, 10, 1, true);
+		Box(Man, 1, 2, 1, true);
 		return Man;
 	}
 

@@ -19,8 +19,8 @@ public class LevelTests : GameTest {
 		Assert.Equal(0f, Time.timeScale);
 		Run("tap TaskClose", "key Space");
 		Assert.True(Croc.GetComponent<Animation>().IsPlaying("biteHigh"));
-		Run("key UpArrow 0.2");
-		Assert.InRange(Croc.transform.position.z, 3.5f, 3.8f);
+		Run("wait 2.1", "key Space", "wait 2.1", "key Space", "wait 2.1", "key UpArrow 0.2");
+		Assert.InRange(Croc.transform.position.z, 5.6f, 5.9f);
 		Assert.InRange(Vector3.Distance(GameObject.Find("Main Camera").transform.position, Croc.transform.position), 11.6f, 11.7f);
 
 		Run("key UpArrow 0.3", "wait 2");
@@ -52,11 +52,12 @@ public class LevelTests : GameTest {
 		Assert.Equal("LevelFail", Scene);
 
 		PlayLevel(3);
-		Controller.Health = 0;
-		Run("wait 1");
+		GameObject.FindWithTag("Player").transform.position = new Vector3(6, 0, 32);
+		Run("wait 29");
+		Assert.Equal(0, Controller.Health);
 		Assert.True(GameObject.FindWithTag("Player").GetComponent<Animation>().IsPlaying("deathcrok"));
 		Assert.Equal("Level3", Scene);
-		Run("wait 2.5");
+		Run("wait 3.5");
 		Assert.Equal("LevelFail", Scene);
 	}
 

@@ -38,6 +38,8 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1f;
 		public float time;
+		// The time left to a clip that fades out after a cross-fade.
+		internal float fadeLeft;
 		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
 
@@ -71,20 +73,40 @@ namespace UnityEngine
 				Play(states[0]);
 		}
 
-		public void CrossFade(string animation, float fadeLength) { Play(this[animation]); }
+		// The clip that was playing fades out over fadeLength, its time running on.
+		public void CrossFade(string animation, float fadeLength)
+		{
+			AnimationState state = this[animation];
+			if (playing != null && playing != state)
+				playing.fadeLeft = fadeLength;
+			Play(state);
+		}
+
 		public bool IsPlaying(string name) { return playing != null && playing.name == name; }
 
-		// The clip that is already playing goes on from where it is.
+		// The clip that is already playing, or still fading out, goes on from where it is.
 		void Play(AnimationState state)
 		{
-			if (playing != state)
+			if (playing != state && state.fadeLeft <= 0f)
 				state.time = 0f;
+			state.fadeLeft = 0f;
 			playing = state;
 		}
 
 		internal void Advance()
 		{
-			if (!enabled || playing == null)
+			if (!enabled || states == null)
+				return;
+			// Once its fade is over, a clip stops and is rewound.
+			foreach (AnimationState state in states)
+				if (state != playing && state.fadeLeft > 0f)
+				{
+					state.time += Time.deltaTime * state.speed;
+					state.fadeLeft -= Time.deltaTime;
+					if (state.fadeLeft <= 0f)
+						state.time = 0f;
+				}
+			if (playing == null)
 				return;
 			playing.time += Time.deltaTime * playing.speed;
 			if (wrapMode == WrapMode.Loop)
@@ -148,7 +170,7 @@ namespace UnityEngine
 		public Material[] materials;
 	}
 
-	// Plain physics: no gravity; a body moves by its velocity each frame unless it is kinematic.
+	// Plain physics: unless it is kinematic, a body falls while it rests on nothing and moves by its velocity each frame.
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;

@@ -9,6 +9,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		public const float FrameTime = 1f / 60f;
+		const float Gravity = 9.81f;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -184,10 +185,16 @@ namespace UnityEngine
 			foreach (NavMeshAgent agent in Live<NavMeshAgent>())
 				if (agent.enabled)
 					agent.Move(dt);
+			List<BoxCollider> colliders = Live<BoxCollider>().Where(c => c.enabled).ToList();
 			foreach (Rigidbody body in Live<Rigidbody>())
 				if (!body.isKinematic)
+				{
+					if (!Rests(body, colliders))
+						body.velocity.y -= Gravity * dt;
+					else if (body.velocity.y < 0f)
+						body.velocity.y = 0f;
 					body.transform.position = body.transform.position + body.velocity * dt;
-			List<BoxCollider> colliders = Live<BoxCollider>().Where(c => c.enabled).ToList();
+				}
 			HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -216,6 +223,14 @@ namespace UnityEngine
 				}
 			}
 			contacts = touching;
+		}
+
+		// A body rests on a solid box that its own box overlaps and whose centre is lower.
+		static bool Rests(Rigidbody body, List<BoxCollider> colliders)
+		{
+			BoxCollider box = body.GetComponent<BoxCollider>();
+			return box && box.enabled && colliders.Any(c => c.gameObject != body.gameObject && !c.isTrigger
+				&& c.transform.position.y < body.transform.position.y && box.Overlaps(c));
 		}
 
 		static void Send(GameObject go, string method, object arg)
