@@ -18,6 +18,9 @@ public class GameWin : MonoBehaviour {
 		NextLevel=CurrentLevel+1;
 		Bonus=CurrentLevel*10*Mathf.RoundToInt(Random.Range(4,6));
 		PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+PlayerPrefs.GetInt("LevelScore")+Bonus);
+		ScoreText.text = "Level Score  : "+PlayerPrefs.GetInt("LevelScore").ToString();
+		TotalScore.text = "Total Score   : "+ PlayerPrefs.GetInt("TotalScore").ToString();
+		BonusScore.text = "Bonus           : "+Bonus.ToString();
 		GuiTextureSizer(Board,844,433);
 		GuiTextureSizer(Title,676,97);
 		GuiTextureSizer(LBoard,84,83);
@@ -48,6 +51,22 @@ public class GameWin : MonoBehaviour {
 			{
 				NextLevel=NextLevel-1;
 				Application.LoadLevel("Menu");
+			}
+			if(MGames.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.OpenURL("market://search?q=pub:Northwind Studio");
+			}
+			if(Share.GetScreenRect().Contains(Input.mousePosition))
+			{
+				FBMainMenu.Instance.ShareLevelCompleteNormal ();
+			}
+			if(LBoard.GetScreenRect().Contains(Input.mousePosition))
+			{
+				GSConfig.ShowLeaderBoard();
+			}
+			if(Achieve.GetScreenRect().Contains(Input.mousePosition))
+			{
+				GSConfig.ShowAchievements();
 			}
 		}
 	}

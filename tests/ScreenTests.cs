@@ -164,13 +164,19 @@ public class ScreenTests : GameTest {
 	}
 
 	[Fact]
-	public void Game_win_adds_score_and_bonus_and_goes_home () {
+	public void Game_win_adds_score_and_bonus_shows_them_and_routes_its_buttons () {
 		PlayerPrefs.SetInt("Level", 15);
 		PlayerPrefs.SetInt("LevelScore", 2500);
 		PlayerPrefs.SetInt("TotalScore", 100);
 		Load("GameWin");
-		Assert.Contains(Cash - 2600, new[] {600, 750});
-		Run("wait 2.5", "tap Home", "wait 0.1");
+		int Bonus = Cash - 2600;
+		Assert.Contains(Bonus, new[] {600, 750});
+		Assert.Equal("Level Score  : 2500", Find<GUIText>("ScoreText").text);
+		Assert.Equal("Total Score   : " + Cash, Find<GUIText>("TotalScore").text);
+		Assert.Equal("Bonus           : " + Bonus, Find<GUIText>("BonusScore").text);
+		Run("wait 2.5", "tap Achieve");
+		Assert.Contains("Achievements unlocked:", Printed);
+		Run("tap Home", "wait 0.1");
 		Assert.Equal("Menu", Scene);
 	}
 
