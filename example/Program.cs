@@ -22,12 +22,14 @@ public static class Program {
 		case "tap":
 			GameObject Target = GameObject.Find(Rest);
 			GUITexture Texture = Target ? Target.GetComponent<GUITexture>() : null;
-			if (!Texture) {
+			Rect Spot = Texture ? Texture.GetScreenRect() : new Rect();
+			Vector2 Middle = new Vector2(Spot.x + Spot.width / 2, Spot.y + Spot.height / 2);
+			// A finger reaches only what is on the screen.
+			if (!Texture || !new Rect(0, 0, Screen.width, Screen.height).Contains(Middle)) {
 				Console.WriteLine(Rest + " is not on screen");
 				return;
 			}
-			Rect Spot = Texture.GetScreenRect();
-			Host.Tap(new Vector2(Spot.x + Spot.width / 2, Spot.y + Spot.height / 2));
+			Host.Tap(Middle);
 			Host.Frame();
 			break;
 		case "key":

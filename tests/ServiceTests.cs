@@ -47,8 +47,8 @@ public class ServiceTests : GameTest {
 			Assert.Equal(Grants[i], Granted());
 		}
 		PlayerPrefs.DeleteAll();
-		GoogleIAB.approved.Add("com.freegames.crocodileattack.unknown");
-		GoogleIAB.purchaseProduct("com.freegames.crocodileattack.unknown");
+		GoogleIAB.approved.Add("unknown.sku");
+		GoogleIAB.purchaseProduct("unknown.sku");
 		Assert.Empty(GoogleIAB.owned);
 		Assert.Equal(" 0 0 0", Granted());
 	}
