@@ -189,7 +189,11 @@ namespace UnityEngine
 			foreach (Rigidbody body in Live<Rigidbody>())
 				if (!body.isKinematic)
 				{
-					if (!Rests(body, colliders))
+					// A body rests on a solid box that its own box overlaps and whose centre is lower.
+					BoxCollider box = body.GetComponent<BoxCollider>();
+					bool rests = box && box.enabled && colliders.Any(c => c.gameObject != body.gameObject && !c.isTrigger
+						&& c.transform.position.y < body.transform.position.y && box.Overlaps(c));
+					if (!rests)
 						body.velocity.y -= Gravity * dt;
 					else if (body.velocity.y < 0f)
 						body.velocity.y = 0f;
@@ -223,14 +227,6 @@ namespace UnityEngine
 				}
 			}
 			contacts = touching;
-		}
-
-		// A body rests on a solid box that its own box overlaps and whose centre is lower.
-		static bool Rests(Rigidbody body, List<BoxCollider> colliders)
-		{
-			BoxCollider box = body.GetComponent<BoxCollider>();
-			return box && box.enabled && colliders.Any(c => c.gameObject != body.gameObject && !c.isTrigger
-				&& c.transform.position.y < body.transform.position.y && box.Overlaps(c));
 		}
 
 		static void Send(GameObject go, string method, object arg)
