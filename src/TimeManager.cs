@@ -134,16 +134,17 @@ public class TimeManager : MonoBehaviour
 		
 			if (timerfalse ==false){
 			if (PlayerPrefs.GetString ("HelpShowing") != "true") {
-				// Runs once per GUI event, not per frame. With timeScale at 0 the deltaTime is 0,
-				// so pausing stops the countdown. Counting also stops while the "HelpShowing" pref
-				// is "true".
-				guiTime -= Time.deltaTime/2f;
+				// Counts down once per frame, on the repaint event. With timeScale at 0 the deltaTime
+				// is 0, so pausing stops the countdown. Counting also stops while the "HelpShowing"
+				// pref is "true".
+				if (Event.current.type == EventType.Repaint) guiTime -= Time.deltaTime;
 			// countDownSeconds stays 0 here, so restSeconds is -guiTime and the Abs calls below
 			// make it positive. For example, 75.3 gives -75 after rounding up, which shows as
 			// "Time 01:15".
 			restSeconds = countDownSeconds - guiTime;
 				
-				if (restSeconds == 60f) {
+				// Prints once, on the repaint where the remaining time falls to one minute.
+				if (Event.current.type == EventType.Repaint && restSeconds >= -60f && restSeconds - Time.deltaTime < -60f) {
 					print ("One Minute Left");
 				}
 				

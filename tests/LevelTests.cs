@@ -102,6 +102,11 @@ public class LevelTests : GameTest {
 		TimeManager.guiTime = 75.3f;
 		Run("wait 0.1");
 		Assert.Equal("Time 01:15", Find<GUIText>("TimerText").text);
+		Run("tap TaskClose");
+		TimeManager.guiTime = 75.3f;
+		for (int Press = 0; Press < 60; Press++)
+			Run("key LeftArrow");
+		Assert.Equal(74.3f, TimeManager.guiTime, 2);
 		GameManager.LevelCompleted = true;
 		TimeManager.guiTime = 0f;
 		Run("wait 0.1");

@@ -84,15 +84,27 @@ namespace UnityEngine
 			foreach (Animation animation in Live<Animation>())
 				animation.Advance();
 			Each("LateUpdate");
-			// The engine calls OnGUI twice a frame: once for the layout and once for the repaint.
-			Each("OnGUI");
-			Each("OnGUI");
+			// The engine calls OnGUI for each GUI event, each after a layout of its own: the tap's, each key pressed,
+			// then the repaint.
+			if (Input.tapped)
+				GUIEvent(EventType.MouseDown);
+			foreach (KeyCode key in Input.down)
+				GUIEvent(EventType.KeyDown);
+			GUIEvent(EventType.Repaint);
 			Input.EndFrame();
 			foreach (Object obj in doomed.ToArray())
 				DestroyNow(obj);
 			doomed.Clear();
 			if (nextScene != null)
 				LoadNow();
+		}
+
+		static void GUIEvent(EventType type)
+		{
+			Event.current = new Event { type = EventType.Layout };
+			Each("OnGUI");
+			Event.current.type = type;
+			Each("OnGUI");
 		}
 
 		// Clears everything, kept objects, scenes and assets too, for a new start.
@@ -159,6 +171,11 @@ namespace UnityEngine
 		internal static void Schedule(MonoBehaviour target, string method, float delay, float rate)
 		{
 			invocations.Add(new Invocation { target = target, method = method, due = Time.time + delay, rate = rate });
+		}
+
+		internal static void Cancel(MonoBehaviour target, string method)
+		{
+			invocations.RemoveAll(i => i.target == target && i.method == method);
 		}
 
 		// Invoke runs on scaled time and is dropped with its behaviour.

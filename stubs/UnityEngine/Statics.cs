@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: time, the application, the screen, input, player prefs, resources and the GUI skin.
+// Stand-in for the Unity engine: time, the application, the screen, input, player prefs, resources, the GUI skin and
+// the GUI event.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -160,5 +161,12 @@ namespace UnityEngine
 			get { return current; }
 			set { current = value ?? defaultSkin; }
 		}
+	}
+
+	// The event that OnGUI is called for.
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
 	}
 }

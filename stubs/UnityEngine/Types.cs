@@ -161,4 +161,5 @@ namespace UnityEngine
 	public enum WrapMode { Once, Loop }
 	public enum Space { World }
 	public enum ScreenOrientation { LandscapeLeft }
+	public enum EventType { MouseDown, KeyDown, Repaint, Layout }
 }
