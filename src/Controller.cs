@@ -167,7 +167,7 @@ public class Controller : MonoBehaviour
             transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);                                           // Clap X and Z Axis Rotation to Zero
         }
 
-        if (transform.rotation.z >= 20)                        // if rotation goes above 20 restore it back to zero
+        if (transform.eulerAngles.z >= 20)                        // if rotation goes above 20 restore it back to zero
         {
 
             transform.localRotation = Quaternion.Euler(0, 0, 0);         // sets the rotation of the game object to zero
@@ -433,9 +433,9 @@ public class Controller : MonoBehaviour
                 Invoke("PauseforTask", 1);
             }
         }
-        // A tap only counts while play is paused, and a tap anywhere on the task patch also closes
-        // it.
-        if ((TaskClose.GetScreenRect().Contains(Pos) && TaskClose.gameObject.activeInHierarchy && Time.timeScale == 0) || (TaskPatch.GetScreenRect().Contains(Pos) && TaskClose.gameObject.activeInHierarchy && Time.timeScale == 0))
+        // A tap only counts while the task panel is shown and play is paused, and a tap anywhere on
+        // the task patch also closes it.
+        if ((TaskClose.GetScreenRect().Contains(Pos) && TaskClose.enabled && TaskClose.gameObject.activeInHierarchy && Time.timeScale == 0) || (TaskPatch.GetScreenRect().Contains(Pos) && TaskClose.enabled && TaskClose.gameObject.activeInHierarchy && Time.timeScale == 0))
         {
             if (PlayerPrefs.GetInt("Level") == 1)
             {
@@ -480,7 +480,9 @@ public class Controller : MonoBehaviour
             ScorePop.text = "+" + Score.ToString();
             PlayerPrefs.SetInt("LevelScore", PlayerPrefs.GetInt("LevelScore")+Score);
             Debug.Log("Force added");
-            // This clears the pop even if the fade reset has not happened yet.
+            // This clears the pop even if the fade reset has not happened yet. A clear still pending
+            // from an earlier hit is dropped, so it cannot wipe this pop early.
+            CancelInvoke("ResetSCorePop");
             Invoke("ResetSCorePop", 2.1f);
             // The tag changes before the NoScore check below, so the first hit both scores and
             // pushes the object, and later hits only push.

@@ -12,7 +12,7 @@ public class LevelTests : GameTest {
 		Assert.Equal("Croc3(Clone)", Croc.name);
 		Assert.True(Shown("HelpPop"));
 		string Clock = Find<GUIText>("TimerText").text;
-		Run("wait 1");
+		Run("tap TaskPatch", "wait 1");
 		Assert.Equal(Clock, Find<GUIText>("TimerText").text);
 		Run("tap HelpOk", "wait 1.1");
 		Assert.Equal("TASK : Kill 4 people", Find<GUIText>("TaskText").text);
