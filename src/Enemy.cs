@@ -15,7 +15,7 @@ public class Enemy : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(transform.rotation.z >=20f)
+		if(transform.eulerAngles.z >=20f && transform.eulerAngles.z <=340f)
 		{
 			transform.localRotation=Quaternion.Euler(0f,0f,0f);
 		}
@@ -99,7 +99,7 @@ public class Enemy : MonoBehaviour {
 			}
 		}
 
-		if(Controller.instance)
+		if(Controller.instance && ColObj.gameObject.tag=="Player")
 		{
 			Controller.instance.GetComponent<Animation>().CrossFade("biteLow",0.5f);
 			Controller.instance.GetComponent<Animation>().wrapMode=WrapMode.Loop;

@@ -145,6 +145,9 @@ public class LevelTests : GameTest {
 		Run("wait 0.1");
 		Assert.Equal(Score, PlayerPrefs.GetInt("LevelScore"));
 		Assert.True(Crate.GetComponent<Rigidbody>().velocity.y > 0);
+		Crate.transform.position = GameObject.Find("EnemyMale").transform.position;
+		Run("wait 0.1");
+		Assert.False(GameObject.FindWithTag("Player").GetComponent<Animation>().IsPlaying("biteLow"));
 
 		GameObject.FindWithTag("Player").transform.position = new Vector3(6, 0, 32);
 		Run("wait 2");
