@@ -70,6 +70,7 @@ public class MenuHandler : MonoBehaviour {
 		Buy4PrePos = Buy4.transform.position;
 		Buy5PrePos = Buy5.transform.position;
 		Buy6PrePos = Buy6.transform.position;
+		StoreBGPrePos = StoreBG.transform.position;
 		// Sizing only sets pixelInset and leaves positions alone, so it can run after the
 		// positions are captured.
 		GuiTextureSizer(Play, 124f, 124f);
@@ -245,7 +246,9 @@ public class MenuHandler : MonoBehaviour {
 		if(gameConfigs.mee)
 		{
 			gameConfigs.mee.runActions(gameConfigs.MENU_page, 2);
-			PlusButtonsAPIExample.mee.ShoweButtons();
+			// The extra buttons stay hidden when the settings or store panel has opened meanwhile.
+			if(MenuShowing == "Main")
+				PlusButtonsAPIExample.mee.ShoweButtons();
 		}
 	}
 		/// <summary>
@@ -334,7 +337,7 @@ public class MenuHandler : MonoBehaviour {
 			{
 				PlusButtonsAPIExample.mee.ShoweButtons();
 			}
-			iTween.MoveTo(StoreBG.gameObject, iTween.Hash("x", -2f, "y", StoreBGPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
+			iTween.MoveTo(StoreBG.gameObject, iTween.Hash("x", StoreBGPrePos.x, "y", StoreBGPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(HomeStore.gameObject, iTween.Hash("x", HomeStorePrePos.x, "y", HomeStorePrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(NoAdds.gameObject, iTween.Hash("x", NoAddsPrePos.x, "y", NoAddsPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(UnlockCnL.gameObject, iTween.Hash("x", UnlockCnLPrePos.x, "y", UnlockCnLPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));

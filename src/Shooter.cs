@@ -35,12 +35,15 @@ public class Shooter : MonoBehaviour {
 			ShootTrigger=false;
 		}
 
-		if (GameObject.Find ("ShooterTarget").name.Equals ("ShooterTarget") && Target==null) {
+		// The scene is searched only while there is no target; without one there is nothing to aim at.
+		if (Target==null && GameObject.Find ("ShooterTarget")) {
 			Target=GameObject.Find ("ShooterTarget").transform;
 			TargetPosition=Target.position;
 			TargetPosition.y=transform.position.y;
 
 		}
+		if (Target==null)
+			return;
 		if (Vector3.Distance(transform.position,Target.position) < MyRange && ImAcctive==false) {
 			ImAcctive=true;
 			ShootTrigger=true;
