@@ -94,7 +94,7 @@ public class Controller : MonoBehaviour
         TaskClose.enabled = false;
         TaskText.text = "";
         // Font size follows screen width: 1280 wide gives 38.
-        TaskText.fontSize =(int)Mathf.RoundToInt(Screen.width * 0.03f);
+        TaskText.fontSize =Mathf.RoundToInt(Screen.width * 0.03f);
 
        // Level 1 shows the help panel first, and other levels go straight to the task panel.
        if(PlayerPrefs.GetInt("Level")==1)
@@ -133,7 +133,7 @@ public class Controller : MonoBehaviour
         Screen.orientation = ScreenOrientation.LandscapeLeft;        // sets the orientation of the game to landscape mode
         MoveSpeed = 8;
         // At 4% of width, 1280 wide gives 51.
-        ScorePop.fontSize = (int)Mathf.RoundToInt(Screen.width * 0.04f);
+        ScorePop.fontSize = Mathf.RoundToInt(Screen.width * 0.04f);
         
     }
 
@@ -476,7 +476,7 @@ public class Controller : MonoBehaviour
             ScorePop.text = "";
             ScorePop.transform.position = new Vector2(0.5f, 0.4f);
             // The integer Random.Range excludes its upper bound, so Score is 10, 20 or 30.
-            var Score = 10 * Mathf.RoundToInt(Random.Range(1, 4));
+            var Score = 10 * Random.Range(1, 4);
             ScorePop.text = "+" + Score.ToString();
             PlayerPrefs.SetInt("LevelScore", PlayerPrefs.GetInt("LevelScore")+Score);
             Debug.Log("Force added");

@@ -16,7 +16,7 @@ public class GameWin : MonoBehaviour {
 		Time.timeScale = 1;
 		CurrentLevel=PlayerPrefs.GetInt("Level");
 		NextLevel=CurrentLevel+1;
-		Bonus=CurrentLevel*10*Mathf.RoundToInt(Random.Range(4,6));
+		Bonus=CurrentLevel*10*Random.Range(4,6);
 		PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+PlayerPrefs.GetInt("LevelScore")+Bonus);
 		ScoreText.text = "Level Score  : "+PlayerPrefs.GetInt("LevelScore").ToString();
 		TotalScore.text = "Total Score   : "+ PlayerPrefs.GetInt("TotalScore").ToString();

@@ -38,7 +38,7 @@ public class LevelComplete : MonoBehaviour
 		
 		// Random.Range(int,int) excludes the max, so the multiplier is 4 or 5; level 3 gives a
 		// bonus of 120 or 150.
-		Bonus = CurrentLevel * 10 * (Mathf.RoundToInt(Random.Range(4, 6)));
+		Bonus = CurrentLevel * 10 * Random.Range(4, 6);
 		
 		// This runs on every Start, so each time the scene loads the level score and bonus are
 		// added to the total again.
