@@ -92,9 +92,7 @@ public class GameManager : MonoBehaviour {
 	
 	void AssignCurrentLevel()
 	{
-	    string CurrLvL = Application.loadedLevelName;
-		string RessultLvl=CurrLvL.Substring(5);
-		CurrentLevel=int.Parse(RessultLvl);
+		CurrentLevel=int.Parse(Application.loadedLevelName.Substring(5));
 		Debug.Log ("Curr Level Is _"+CurrentLevel);
 	}
 	
@@ -120,8 +118,7 @@ public class GameManager : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		string text="Kills :"+TargetsFinished.ToString()+"/"+LevelTarget.ToString();
-		CounterText.text=(text);
+		CounterText.text="Kills :"+TargetsFinished.ToString()+"/"+LevelTarget.ToString();
 		ScoreHUD.text="Score:"+PlayerPrefs.GetInt("LevelScore").ToString();
 	}
 	

@@ -46,11 +46,10 @@ public class PauseGame : MonoBehaviour {
 	void InputActions()
 	{
 		if(Input.GetMouseButtonDown(0)) {
-			Rect InputArea = PauseHUD.GetScreenRect ();
 			
 			// Pausing is refused once the level is completed or while an object named "TaskClose"
 			// exists.
-			if (InputArea.Contains (Input.mousePosition) && !GameManager.LevelCompleted && GameObject.Find("TaskClose")==null) {
+			if (PauseHUD.GetScreenRect ().Contains (Input.mousePosition) && !GameManager.LevelCompleted && GameObject.Find("TaskClose")==null) {
 				ShowPauseScreen();
 				HideHUD();
 				
@@ -58,26 +57,23 @@ public class PauseGame : MonoBehaviour {
 				Time.timeScale=0.0f;
 			}
 
-			Rect InputArea2 = Resume.GetScreenRect ();
 			// A timeScale of exactly 0 marks the paused state, so these buttons do nothing during
 			// play.
-			if(InputArea2.Contains(Input.mousePosition) && Time.timeScale==0.0f){
+			if(Resume.GetScreenRect ().Contains(Input.mousePosition) && Time.timeScale==0.0f){
 				HidePauseScreen();
 				ShowHUD();
 				joysticGui.enabled=true;
 				Time.timeScale=1.0f;
 					
 			}
-			Rect InputArea3 = HomePause.GetScreenRect ();
-			if(InputArea3.Contains(Input.mousePosition) && Time.timeScale==0.0f){
+			if(HomePause.GetScreenRect ().Contains(Input.mousePosition) && Time.timeScale==0.0f){
 				// Time.timeScale carries across scene loads, so it must be restored before loading
 				// or the next scene starts frozen.
 				Time.timeScale=1.0f;
 				Application.LoadLevel("Menu");
 					
 			}
-			Rect InputArea4 = Restart.GetScreenRect ();
-			if(InputArea4.Contains(Input.mousePosition) && Time.timeScale==0.0f){
+			if(Restart.GetScreenRect ().Contains(Input.mousePosition) && Time.timeScale==0.0f){
 				Time.timeScale=1.0f;
 				HidePauseScreen();
 				Application.LoadLevel(Application.loadedLevel);

@@ -83,8 +83,7 @@ public class SelectMe : MonoBehaviour {
                 Application.LoadLevel("Menu");
             }
 		if(Input.GetMouseButtonDown(0)){
-			Rect InputArea = Plus.GetScreenRect();
-			if(InputArea.Contains(Input.mousePosition))
+			if(Plus.GetScreenRect().Contains(Input.mousePosition))
 			{
 				// The store opens before the check below, so the same tap cannot also act on the
 				// carousel.
@@ -157,9 +156,8 @@ public class SelectMe : MonoBehaviour {
 	void InputActions(){
 		
 		if(Input.GetMouseButtonDown(0)) {
-			Rect InputArea1 = NextButton.GetScreenRect ();
 			
-			if (InputArea1.Contains (Input.mousePosition)) {
+			if (NextButton.GetScreenRect ().Contains (Input.mousePosition)) {
 				CurrentnIndex++;
 				if(CurrentnIndex>5)
 				{
@@ -170,8 +168,7 @@ public class SelectMe : MonoBehaviour {
 				
 			}
 			
-			Rect InputArea2 = PrevButton.GetScreenRect ();
-			if (InputArea2.Contains (Input.mousePosition)) {
+			if (PrevButton.GetScreenRect ().Contains (Input.mousePosition)) {
 				CurrentnIndex=CurrentnIndex-1;
 				if(CurrentnIndex<=0)
 				{
@@ -184,16 +181,14 @@ public class SelectMe : MonoBehaviour {
 			}
 
 
-            Rect InputArea5 = BuyCocs.GetScreenRect();
-            if (InputArea5.Contains(Input.mousePosition))
+            if (BuyCocs.GetScreenRect().Contains(Input.mousePosition))
             {
                 // Always buys the second SKU from InAppPurchaseManager.allSkus.
                 GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[1]);
             }
 
 
-            Rect InputArea6 = WatchVideo.GetScreenRect();
-            if (InputArea6.Contains(Input.mousePosition))
+            if (WatchVideo.GetScreenRect().Contains(Input.mousePosition))
             {
                 Debug.Log("WatchVideo");
                 if (Advertisement.IsReady("rewardedVideo"))
@@ -226,8 +221,7 @@ public class SelectMe : MonoBehaviour {
 			
 			// The buy button is active only for a locked slot other than 1, so CurrentnIndex-2
 			// stays between 0 and 3.
-			Rect InputArea3 = BuyButn.GetScreenRect ();
-			if (InputArea3.Contains (Input.mousePosition) && BuyButn.gameObject.activeInHierarchy==true) {
+			if (BuyButn.GetScreenRect ().Contains (Input.mousePosition) && BuyButn.gameObject.activeInHierarchy==true) {
 				if(PlayerPrefs.GetInt ("TotalScore")>=CrocCost[CurrentnIndex-2]) {
 					PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt ("TotalScore")-CrocCost[CurrentnIndex-2]);
 					PlayerPrefs.SetInt ("CrocUStatus"+CurrentnIndex,1);
@@ -241,15 +235,13 @@ public class SelectMe : MonoBehaviour {
 				}
 				
 			}
-			Rect InputArea4 = Back.GetScreenRect ();
 			
-			if (InputArea4.Contains (Input.mousePosition)) {
+			if (Back.GetScreenRect ().Contains (Input.mousePosition)) {
 				Application.LoadLevel ("Menu");
 				
 			}
-			Rect InputArea7 = HiddenSelector.GetScreenRect ();
 			
-			if (InputArea7.Contains (Input.mousePosition)) {
+			if (HiddenSelector.GetScreenRect ().Contains (Input.mousePosition)) {
 				// Choosing a locked character also sends the player to the store instead of
 				// loading it.
 				if(PlayerPrefs.GetInt ("CrocUStatus"+CurrentnIndex)!=0) {
