@@ -47,7 +47,7 @@ public class LevelSelection : MonoBehaviour
 		GameObject.Find("TitleText").GetComponent<GUIText>().fontSize = Mathf.RoundToInt(Screen.width*0.042f);
 		
 		
-		Invoke("LevelComAd",0.35f);
+		Invoke("LevelSelectionAd",0.35f);
 		
 		CurrentIndex = PlayerPrefs.GetInt("LevelsUnlocked");
 		
@@ -66,7 +66,7 @@ public class LevelSelection : MonoBehaviour
 		
 	}
 	
-	void LevelComAd(){
+	void LevelSelectionAd(){
 		
 		print (" add in Level Selection");
 		

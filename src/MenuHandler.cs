@@ -7,7 +7,7 @@ public class MenuHandler : MonoBehaviour {
 	private string MenuShowing = string.Empty;
 	private Vector2 PlayPos = new Vector2(.44f, 0.25f), SettingsPos = new Vector2(.57f, 0.07f), StorePos = new Vector2(.2f, 0.07f), MGamesMenuPos = new Vector2(.7f, 0.07f),
 		ShareMenuPos = new Vector2(.35f, 0.07f), LBoardMenuPos = new Vector2(.9f, 0.78f), AchMenuPos = new Vector2(.06f, 0.78f);
-	private Vector2 PlayPrePos, SettingsPrePos, StorePrePos, MGamesMenuPrePos, ShareMenuuPrePos, LBoardMenuPrePos, AchMenuPrePos;
+	private Vector2 PlayPrePos, SettingsPrePos, StorePrePos, MGamesMenuPrePos, ShareMenuPrePos, LBoardMenuPrePos, AchMenuPrePos;
 	public GUITexture HomeSet, SoundSet, MGamesSet, LogoSet, SetBG;
 	private Vector2 HomeSetPos = new Vector2(.05f, .8f), SoundSetPos = new Vector2(.2f, .15f), MGamesSetPos = new Vector2(.75f, .15f), LogoSetPos = new Vector2(.27f, .2f), BGSetPos = new Vector2(.145874f, .09999847f);
 	private Vector2 HomeSetPrePos, SoundSetPrePos, MGamesSetPrePos, LogoSetPrePos, BGSetPrePos;
@@ -49,7 +49,7 @@ public class MenuHandler : MonoBehaviour {
 		SettingsPrePos = Settings.transform.position;
 		StorePrePos = Store.transform.position;
 		MGamesMenuPrePos = MGamesMenu.transform.position;
-		ShareMenuuPrePos = ShareMenu.transform.position;
+		ShareMenuPrePos = ShareMenu.transform.position;
 		LBoardMenuPrePos = LBoardMenu.transform.position;
 		AchMenuPrePos = AchMenu.transform.position;
 		HomeSetPrePos = HomeSet.transform.position;
@@ -261,7 +261,7 @@ public class MenuHandler : MonoBehaviour {
 			iTween.MoveTo(Settings.gameObject, iTween.Hash("x", SettingsPrePos.x, "y", SettingsPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(Store.gameObject, iTween.Hash("x", StorePrePos.x, "y", StorePrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(MGamesMenu.gameObject, iTween.Hash("x", MGamesMenuPrePos.x, "y", MGamesMenuPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
-			iTween.MoveTo(ShareMenu.gameObject, iTween.Hash("x", ShareMenuuPrePos.x, "y", ShareMenuuPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
+			iTween.MoveTo(ShareMenu.gameObject, iTween.Hash("x", ShareMenuPrePos.x, "y", ShareMenuPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(LBoardMenu.gameObject, iTween.Hash("x", LBoardMenuPrePos.x, "y", LBoardMenuPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 			iTween.MoveTo(AchMenu.gameObject, iTween.Hash("x", AchMenuPrePos.x, "y", AchMenuPrePos.y, "time", 1.9, "delay", .1f, "easetype", "spring"));
 		}

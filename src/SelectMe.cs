@@ -26,7 +26,7 @@ public class SelectMe : MonoBehaviour {
 	public Camera MyCamera;
 	public static string SelectedCroc;
 	
-	int CurrentnIndex;
+	int CurrentIndex;
 	public Texture2D Select;
 	public Texture2D Buy;
 	public GUIText MoneyAvail;
@@ -66,8 +66,8 @@ public class SelectMe : MonoBehaviour {
 		// Cash is the "TotalScore" pref, which is also spent on purchases and credited by rewarded
 		// videos.
 		MoneyAvail.text="$"+PlayerPrefs.GetInt("TotalScore").ToString();
-		CurrentnIndex=1;
-		CheckCrocStatus (CurrentnIndex);
+		CurrentIndex=1;
+		CheckCrocStatus (CurrentIndex);
 
 		MoneyAvail.fontSize=Mathf.RoundToInt(Screen.width*0.025f);
 		PriceLable.fontSize=Mathf.RoundToInt(Screen.width*0.03f);
@@ -95,16 +95,16 @@ public class SelectMe : MonoBehaviour {
 		if(StoreObj.activeInHierarchy==false)
 			InputActions();
 		
-		// Keeps CurrentnIndex within 1..5, matching Pos1 to Pos5 and the CrocUStatus keys.
-		if(CurrentnIndex<=0)
+		// Keeps CurrentIndex within 1..5, matching Pos1 to Pos5 and the CrocUStatus keys.
+		if(CurrentIndex<=0)
 		{
-			CurrentnIndex=1;
+			CurrentIndex=1;
 		}
-		if(CurrentnIndex>5)
+		if(CurrentIndex>5)
 		{
-			CurrentnIndex=5;
+			CurrentIndex=5;
 		}
-		if(CurrentnIndex==5)
+		if(CurrentIndex==5)
 		{
 			NextButton.enabled=false;
 		}
@@ -112,7 +112,7 @@ public class SelectMe : MonoBehaviour {
 		{
 			NextButton.enabled=true;
 		}
-		if(CurrentnIndex==1)
+		if(CurrentIndex==1)
 		{
 			PrevButton.enabled=false;
 		}
@@ -121,23 +121,23 @@ public class SelectMe : MonoBehaviour {
 			PrevButton.enabled=true;
 		}
 
-		if(CurrentnIndex==1)
+		if(CurrentIndex==1)
 		{
 			Target=Pos1;
 		}
-		if(CurrentnIndex==2)
+		if(CurrentIndex==2)
 		{
 			Target=Pos2;
 		}
-		if(CurrentnIndex==3)
+		if(CurrentIndex==3)
 		{
 			Target=Pos3;
 		}
-		if(CurrentnIndex==4)
+		if(CurrentIndex==4)
 		{
 			Target=Pos4;
 		}
-		if(CurrentnIndex==5)
+		if(CurrentIndex==5)
 		{
             Target=Pos5;
 		}
@@ -158,26 +158,26 @@ public class SelectMe : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) {
 			
 			if (NextButton.GetScreenRect ().Contains (Input.mousePosition)) {
-				CurrentnIndex++;
-				if(CurrentnIndex>5)
+				CurrentIndex++;
+				if(CurrentIndex>5)
 				{
-					CurrentnIndex=5;
+					CurrentIndex=5;
 				}
-				CheckCrocStatus (CurrentnIndex);
+				CheckCrocStatus (CurrentIndex);
 				
 				
 			}
 			
 			if (PrevButton.GetScreenRect ().Contains (Input.mousePosition)) {
-				CurrentnIndex=CurrentnIndex-1;
-				if(CurrentnIndex<=0)
+				CurrentIndex=CurrentIndex-1;
+				if(CurrentIndex<=0)
 				{
-					CurrentnIndex=1;
+					CurrentIndex=1;
 					PriceLable.text=string.Empty;
 				}
 				
 				PriceLable.text=string.Empty;
-				CheckCrocStatus(CurrentnIndex);
+				CheckCrocStatus(CurrentIndex);
 			}
 
 
@@ -219,13 +219,13 @@ public class SelectMe : MonoBehaviour {
             }
 
 			
-			// The buy button is active only for a locked slot other than 1, so CurrentnIndex-2
+			// The buy button is active only for a locked slot other than 1, so CurrentIndex-2
 			// stays between 0 and 3.
 			if (BuyButn.GetScreenRect ().Contains (Input.mousePosition) && BuyButn.gameObject.activeInHierarchy==true) {
-				if(PlayerPrefs.GetInt ("TotalScore")>=CrocCost[CurrentnIndex-2]) {
-					PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt ("TotalScore")-CrocCost[CurrentnIndex-2]);
-					PlayerPrefs.SetInt ("CrocUStatus"+CurrentnIndex,1);
-					CheckCrocStatus (CurrentnIndex);
+				if(PlayerPrefs.GetInt ("TotalScore")>=CrocCost[CurrentIndex-2]) {
+					PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt ("TotalScore")-CrocCost[CurrentIndex-2]);
+					PlayerPrefs.SetInt ("CrocUStatus"+CurrentIndex,1);
+					CheckCrocStatus (CurrentIndex);
 				}
 				else
                     {
@@ -244,8 +244,8 @@ public class SelectMe : MonoBehaviour {
 			if (HiddenSelector.GetScreenRect ().Contains (Input.mousePosition)) {
 				// Choosing a locked character also sends the player to the store instead of
 				// loading it.
-				if(PlayerPrefs.GetInt ("CrocUStatus"+CurrentnIndex)!=0) {
-					SelectedCroc="Croc"+CurrentnIndex;
+				if(PlayerPrefs.GetInt ("CrocUStatus"+CurrentIndex)!=0) {
+					SelectedCroc="Croc"+CurrentIndex;
 					Loading.LevelToGo="LevelSelection";
 					Application.LoadLevel ("Loading");
 				}
@@ -269,7 +269,7 @@ public class SelectMe : MonoBehaviour {
 	
 	/// <summary>
 	/// Updates the lock icon, price label and buy button for the given slot. Callers pass
-	/// CurrentnIndex.
+	/// CurrentIndex.
 	/// </summary>
 	void CheckCrocStatus(int CurIndex){
 		if (PlayerPrefs.GetInt ("CrocUStatus"+CurIndex)!=0) {
@@ -280,7 +280,7 @@ public class SelectMe : MonoBehaviour {
 			Lock.enabled=true;
             // Slot 1 is shown unlocked with no price, which also keeps CrocCost from being read at
             // index -1.
-            if (CurrentnIndex != 1)
+            if (CurrentIndex != 1)
             {
             PriceLable.text = "Cost :$"+CrocCost[CurIndex-2].ToString();
             BuyButn.gameObject.SetActive(true);
