@@ -49,7 +49,7 @@ public class Loading : MonoBehaviour
 		InvokeRepeating("UpdateLoader",0.0f,0.2f);
 		
 		
-		GuiTextureSizer(BG, 1280, 800);
+		GuiTextureSizer(BG, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(Loader, 260.5f, 27.5f);
 		
 		TimeGap = 0.0f;
